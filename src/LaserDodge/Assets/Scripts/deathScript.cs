@@ -7,13 +7,13 @@ public class deathScript : MonoBehaviour {
     private CapsuleCollider cc;
     private RigidbodyFirstPersonController rbfpc;
     private AudioSource aud;
-    private bool isDeaded;
+    private bool isDead;
     private float timer;
     private int score;
     private float iscore;
     void Start () {
         //find and assign variables
-        isDeaded = false;
+        isDead = false;
         rb = GetComponent<Rigidbody>();
         cc = GetComponent<CapsuleCollider>();
         rbfpc = GetComponent<RigidbodyFirstPersonController>();
@@ -24,7 +24,7 @@ public class deathScript : MonoBehaviour {
 	}
     //stop all movement and show cursor
 	void Update () {
-	    if (isDeaded) {
+	    if (isDead) {
             rb.useGravity = false;
             rb.velocity = new Vector3(0, 0, 0);
             cc.enabled = false;
@@ -37,13 +37,13 @@ public class deathScript : MonoBehaviour {
     //upon collision, free player and show menu
     void OnCollisionEnter(Collision col) {
         if (col.transform.tag == "Kill" || col.transform.tag == "Terrain") {
-            isDeaded = true;
+            isDead = true;
             iscore = Time.time - timer;
             score = (int)iscore;
         }
     }
     void OnGUI() {
-        if (isDeaded) {
+        if (isDead) {
             GUI.Box(new Rect(10, 10, 200, 90), "You survived " + score + " seconds");
             if (GUI.Button(new Rect(20, 40, 80, 50), "Reload")) {
                 SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
