@@ -10,7 +10,6 @@ public class deathScript : MonoBehaviour {
     private bool isDead;
     private float timer;
     private int score;
-    private float iscore;
     void Start () {
         //find and assign variables
         isDead = false;
@@ -38,8 +37,7 @@ public class deathScript : MonoBehaviour {
     void OnCollisionEnter(Collision col) {
         if (col.transform.tag == "Kill" || col.transform.tag == "Terrain") {
             isDead = true;
-            iscore = Time.time - timer;
-            score = (int)iscore;
+            score = (int)(Time.time - timer);
         }
     }
     void OnGUI() {
