@@ -1,5 +1,6 @@
 //The host in Unity's place: builds the scenes, turns typed lines into time and clicks.
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityStandardAssets.Characters.FirstPerson;
 
 Host.Load(0);
@@ -50,7 +51,7 @@ public static class Host {
     }
 
     public static void Load(int level) {
-        Engine.next = level;
+        SceneManager.LoadScene(level);
         Play(0.04f);
     }
 }
